@@ -1,0 +1,8 @@
+namespace Decor
+{
+	public struct TSpheres
+	{
+		public perso.TPos pos;
+		public double scale;
+	}
+}
