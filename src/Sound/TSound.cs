@@ -138,10 +138,10 @@ namespace Sound
 			JumpBool = false;
 			MusicMenu = new Microsoft.DirectX.AudioVideoPlayback.Audio("musics/TheCranberriesZombie.mp3");
 			MusicGame = new Microsoft.DirectX.AudioVideoPlayback.Audio("musics/TheYoungsters.mp3");
-			AddSound("Musics\\cri.wav");
-			AddSound("Musics\\haaa.wav");
-			AddSound("Musics\\Ohno.wav");
-			AddSound("Musics\\jump.wav");
+			AddSound("musics/cri.wav");
+			AddSound("musics/haaa.wav");
+			AddSound("musics/Ohno.wav");
+			AddSound("musics/jump.wav");
 		}
 		
 		///ajout des sons

@@ -1,7 +1,6 @@
 namespace map
 {
     using Borland.Delphi;
-    using Borland.Delphi.Units;
     using Vertex = Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured;
 
     public class TMap

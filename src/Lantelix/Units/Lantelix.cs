@@ -32,7 +32,7 @@ namespace Lantelix.Units
 		/// thread.
 		/// </summary>
 		[STAThread]
-		public static void gv()
+		public static void Main()
 		{
 			// The instance is not kept, so all game work must happen inside the TGame constructor
 			// itself.
