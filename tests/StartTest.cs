@@ -21,6 +21,7 @@ public class StartTest
 	{
 		Thread main = new Thread(Lantelix.Units.Lantelix.Main);
 		main.SetApartmentState(ApartmentState.STA);
+		main.IsBackground = true;
 		main.Start();
 		D3D.TMG window = null;
 		Assert.True(Until(() => (window = Application.OpenForms.OfType<D3D.TMG>().FirstOrDefault()) != null && window.FDevice != null));
