@@ -98,9 +98,15 @@ namespace Microsoft.DirectX.Direct3D
 		}
 	}
 
+	public struct VertexBufferDescription
+	{
+		public VertexFormats VertexFormat;
+	}
+
 	public class VertexBuffer
 	{
 		internal readonly GraphicsStream Stream = new GraphicsStream();
+		public VertexBufferDescription Description;
 
 		internal VertexBuffer()
 		{
@@ -108,6 +114,7 @@ namespace Microsoft.DirectX.Direct3D
 
 		public VertexBuffer(Type typeVertexType, int numVerts, Device device, Usage usage, VertexFormats vertexFormat, Pool pool)
 		{
+			Description.VertexFormat = vertexFormat;
 		}
 
 		public GraphicsStream Lock(int offsetToLock, int sizeToLock, LockFlags flags)
@@ -153,13 +160,18 @@ namespace Microsoft.DirectX.Direct3D
 		}
 	}
 
-	public class Texture
+	public class Texture : IDisposable
 	{
 		internal readonly Bitmap Image;
 
 		internal Texture(Bitmap image)
 		{
 			Image = image;
+		}
+
+		public void Dispose()
+		{
+			Image.Dispose();
 		}
 	}
 
@@ -189,9 +201,13 @@ namespace Microsoft.DirectX.Direct3D
 		public MeshFlags Value;
 	}
 
-	public class BaseMesh
+	public class BaseMesh : IDisposable
 	{
 		public void DrawSubset(int attributeID)
+		{
+		}
+
+		public void Dispose()
 		{
 		}
 	}

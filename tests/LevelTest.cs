@@ -18,6 +18,7 @@ public class LevelTest
 		level.OnCreateDevice(Game.Device(), null);
 		CustomVertex.PositionTextured[] vertices = (CustomVertex.PositionTextured[]) level.FVertexBuffer.Stream.Data;
 		Assert.Equal(3 * 2 * 36, vertices.Length);
+		Assert.Equal(CustomVertex.PositionTextured.Format, level.FVertexBuffer.Description.VertexFormat);
 		// cell (x, z) fills slot (z * 3 + x) * 36; its first vertex is its corner at the top
 		float[][] corners = { new float[] { 0, 0, 0 }, new float[] { 1, 5, 0 }, null, new float[] { 0, 0, 1 }, new float[] { 1, 5, 1 }, new float[] { 2, 0, 1 } };
 		for (int cell = 0; cell < 6; cell++)

@@ -75,6 +75,12 @@ public class MovementTest
 		Assert.Equal(2.3 - 0.2 * (2 - 1 / 1.02), pos.z, 10);
 		Step(motion, ref pos, new gameplay.TTouches());
 		Assert.Equal(1.0, motion.cboost);
+		// boost held from the very first frame starts the ramp at 1 too
+		MP.TMP boosted = new MP.TMP();
+		perso.TPos runner = At(2, 2.5, Math.PI / 2);
+		Step(boosted, ref runner, new gameplay.TTouches { Ha = true, boost = true });
+		Step(boosted, ref runner, new gameplay.TTouches { Ha = true, boost = true });
+		Assert.Equal(2.1, runner.z, 10);
 
 		// the jump: y = sin(0.1 i), i from 0.5 by 1.5, until it lands back at 0
 		Step(motion, ref pos, new gameplay.TTouches { saut = true });
@@ -138,6 +144,12 @@ public class MovementTest
 		Assert.Equal(-0.2, pos.y, 10);
 		Step(motion, ref pos, new gameplay.TTouches());
 		Assert.True(pos.y < -0.2);
+		// within a cell of the far edges, the cells sampled ahead would lie past the rows
+		perso.TPos edge = At(4.45, 2, 0);
+		Step(motion, ref edge, new gameplay.TTouches());
+		edge = At(2, 4.45, 0);
+		Step(motion, ref edge, new gameplay.TTouches());
+		Assert.True(edge.y < 0);
 		Step(motion, ref pos, new gameplay.TTouches { R = true });
 		Assert.Equal(new[] { 2.0, 0.0, 21.0, 1.57 }, new[] { pos.x, pos.y, pos.z, pos.angle });
 	}

@@ -14,6 +14,7 @@ public class SkyboxAndPersoTest
 		sky.OnResetDevice(device, null);
 		CustomVertex.PositionTextured[] vertices = (CustomVertex.PositionTextured[]) sky.FVertexBuffer.Stream.Data;
 		Assert.Equal(36, vertices.Length);
+		Assert.Equal(CustomVertex.PositionTextured.Format, sky.FVertexBuffer.Description.VertexFormat);
 		Assert.Equal(new[] { -200f, 400, 400 }, new[] { vertices[0].X, vertices[0].Y, vertices[0].Z });
 		Assert.NotNull(sky.Ftexture);
 		Assert.False(device.RenderState.Lighting);

@@ -46,4 +46,16 @@ public class StartTest
 		}
 		Assert.True(main.Join(TimeSpan.FromSeconds(20)));
 	}
+
+	[Fact]
+	public void ResizingAGameWindowRaisesItsResizeEvent()
+	{
+		foreach (Form window in new Form[] { new D3D.TMG(), new menu.TMenu(), new D3D.TD3D() })
+		{
+			bool resized = false;
+			window.Resize += delegate { resized = true; };
+			window.ClientSize = new System.Drawing.Size(640, 480);
+			Assert.True(resized, window.GetType().Name);
+		}
+	}
 }

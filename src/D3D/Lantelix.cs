@@ -115,6 +115,7 @@ namespace D3D
 		
 		protected override void OnResize(System.EventArgs e)
 		{
+			base.OnResize(e);
 			// Paused while the window is minimized or hidden.
 			FPause = ! ((WindowState != System.Windows.Forms.FormWindowState.Minimized) && Visible);
 		}
@@ -227,7 +228,9 @@ namespace AI
 				meshtextures[0] = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "texture/mesh/" + materialarray[ 0].TextureFilename);
 			// The clone forces a position, normal and texture layout so that ComputeNormals has a
 			// normal slot to fill, whatever format the file used.
+			Microsoft.DirectX.Direct3D.Mesh loaded = mesh;
 			mesh = mesh.Clone(mesh.Options.Value, Microsoft.DirectX.Direct3D.VertexFormats.Texture1 | Microsoft.DirectX.Direct3D.VertexFormats.Position | Microsoft.DirectX.Direct3D.VertexFormats.Normal, device);
+			loaded.Dispose();
 			mesh.ComputeNormals();
 			Microsoft.DirectX.Direct3D.VertexBuffer vb = mesh.VertexBuffer;
 			Microsoft.DirectX.GraphicsStream data = vb.Lock(0, 0, 0);
@@ -412,11 +415,11 @@ namespace Decor
 				for (int i = 0; i <= Temp12; i++)
 				{
 					// x is drawn from [-20, TailleX+19]. If it falls strictly inside the level's x
-					// range, z is pushed outside a band around TailleX/2 so the sphere clears the
+					// range, z is pushed outside a band around TailleZ/2 so the sphere clears the
 					// play area. Otherwise z is drawn from [-20, TailleZ+19].
 					spheres[ i].pos.x = (int) (Borland.Delphi.Units.System.Random(TailleX + 40)) - 20;
 					if ((spheres[ i].pos.x) < TailleX && (spheres[ i].pos.x) > 0)
-						spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleX) / 2)) + (double) (TailleX) / 2;
+						spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
 					else
 						spheres[ i].pos.z = (int) (Borland.Delphi.Units.System.Random(TailleZ + 40)) - 20;
 					// Spheres start between y=-40 and y=9, below or inside the view, and rise from
@@ -433,7 +436,9 @@ namespace Decor
 				meshtextures[0] = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "texture/mesh/" + materialarray[ 0].TextureFilename);
 			// Same layout as the guard mesh: position, normal and one texture coordinate, then
 			// rebuilt normals.
+			Microsoft.DirectX.Direct3D.Mesh loaded = mesh;
 			mesh = mesh.Clone(mesh.Options.Value, Microsoft.DirectX.Direct3D.VertexFormats.Texture1 | Microsoft.DirectX.Direct3D.VertexFormats.Position | Microsoft.DirectX.Direct3D.VertexFormats.Normal, device);
+			loaded.Dispose();
 			mesh.ComputeNormals();
 			Microsoft.DirectX.Direct3D.VertexBuffer vb = mesh.VertexBuffer;
 			Microsoft.DirectX.GraphicsStream data = vb.Lock(0, 0, 0);
@@ -455,7 +460,7 @@ namespace Decor
 					{
 						spheres[ i].pos.x = (int) (Borland.Delphi.Units.System.Random(TailleX + 40)) - 20;
 						if ((spheres[ i].pos.x) < TailleX && (spheres[ i].pos.x) > 0)
-							spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleX) / 2)) + (double) (TailleX) / 2;
+							spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
 						else
 							spheres[ i].pos.z = (int) (Borland.Delphi.Units.System.Random(TailleZ + 40)) - 20;
 						spheres[ i].pos.y = -40;

@@ -12,10 +12,10 @@ namespace MP
 
 	public class TMP
 	{
-		internal double j;
+		internal double j = 1.0;
 		internal TZone zone;
 		internal double i = 0.5;
-		public double cboost;
+		public double cboost = 1.0;
 		public TMP()
 		{
 		}
@@ -27,12 +27,13 @@ namespace MP
 		/// </summary>
 		public void newPosition(ref perso.TPos pos, ref gameplay.TTouches Touches, string[] vecteur, int tailleX, int tailleZ)
 		{
-			double moitie = tailleX - 0.5;
-			double moitie2 = tailleZ - 0.5;
+			double moitie = tailleX - 1.0;
+			double moitie2 = tailleZ - 1.0;
 			vecteur = (string[])(vecteur.Clone());
 			// The zone is only refreshed while the player is inside the map with half a cell of
-			// margin; outside it, or once below ground, the last zone stays and the player keeps
-			// sinking 0.2 per frame.
+			// margin at the near edges and a whole cell at the far ones, where getZone samples
+			// half a cell ahead; outside it, or once below ground, the last zone stays and the
+			// player keeps sinking 0.2 per frame.
 			if(pos.x > 0.5F && pos.x < moitie && pos.z > 0.5F && pos.z < moitie2 && pos.y >= 0.0F){
 				getZone(pos, vecteur);
 			}

@@ -36,56 +36,60 @@ namespace map
             // IOTest after each Delphi file call raises any pending I/O error at that point
             // instead of letting it carry on silently.
             Borland.Delphi.Units.System.IOTest();
-
-            tailleX = List.ReadInteger();
-            List.ReadLn();
-            Borland.Delphi.Units.System.IOTest();
-
-            tailleZ = List.ReadInteger();
-            List.ReadLn();
-            Borland.Delphi.Units.System.IOTest();
-
-            //allocating memory for the empty vecteur using a array with the help of the Integer variable tailleZ.
-
-            int length = tailleZ;
-            // A negative depth from the file gives an empty array rather than an exception.
-            if (length < 0)
+            try
             {
-                length = 0;
-            }
-            string[] resized = new string[length];
-            // Existing rows up to the new depth are copied over first, but the loop below
-            // overwrites every one of them.
-            if (tailleZ > 0 && Vecteur != null)
-            {
-                int count;
-                if ((count = Vecteur.Length) > tailleZ)
-                {
-                    count = tailleZ;
-                }
-                if (count > 0)
-                {
-                    System.Array.Copy(Vecteur, resized, count);
-                }
-            }
-            Vecteur = resized;
-
-            // Each row must hold at least tailleX characters, because Triangle and Cube_Create
-            // index up to tailleX - 1.
-            for(I = 0;I < tailleZ;I++)
-            {
-                //reading the Strings into the string array to form the map.
-
-                string test = List.ReadWideString();
+                tailleX = List.ReadInteger();
                 List.ReadLn();
                 Borland.Delphi.Units.System.IOTest();
 
-                Vecteur[I] = test;
+                tailleZ = List.ReadInteger();
+                List.ReadLn();
+                Borland.Delphi.Units.System.IOTest();
+
+                //allocating memory for the empty vecteur using a array with the help of the Integer variable tailleZ.
+
+                int length = tailleZ;
+                // A negative depth from the file gives an empty array rather than an exception.
+                if (length < 0)
+                {
+                    length = 0;
+                }
+                string[] resized = new string[length];
+                // Existing rows up to the new depth are copied over first, but the loop below
+                // overwrites every one of them.
+                if (tailleZ > 0 && Vecteur != null)
+                {
+                    int count;
+                    if ((count = Vecteur.Length) > tailleZ)
+                    {
+                        count = tailleZ;
+                    }
+                    if (count > 0)
+                    {
+                        System.Array.Copy(Vecteur, resized, count);
+                    }
+                }
+                Vecteur = resized;
+
+                // Each row must hold at least tailleX characters, because Triangle and Cube_Create
+                // index up to tailleX - 1.
+                for(I = 0;I < tailleZ;I++)
+                {
+                    //reading the Strings into the string array to form the map.
+
+                    string test = List.ReadWideString();
+                    List.ReadLn();
+                    Borland.Delphi.Units.System.IOTest();
+
+                    Vecteur[I] = test;
+                }
             }
+            finally
+            {
+                //closing the File, also when a read fails.
 
-            //closing the File.
-
-            Borland.Delphi.Units.System.CloseFile(List);
+                Borland.Delphi.Units.System.CloseFile(List);
+            }
             Borland.Delphi.Units.System.IOTest();
             //After this "Vecteur" is filled with the string that read from the file line by line.
         }
@@ -229,7 +233,7 @@ namespace map
 
             FVertexBuffer = new Microsoft.DirectX.Direct3D.VertexBuffer(typeof(Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured)
                                                                                        ,(tailleX * tailleZ) * 36,x,Microsoft.DirectX.Direct3D.Usage.None,
-                                                                          Microsoft.DirectX.Direct3D.VertexFormats.Position | Microsoft.DirectX.Direct3D.VertexFormats.Diffuse
+                                                                          Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured.Format
                                                                           ,Microsoft.DirectX.Direct3D.Pool.Default );
 
             // The buffer is filled as soon as it is created, so initialize must already have read
@@ -246,7 +250,11 @@ namespace map
             x.RenderState.Lighting = false;
 
             // The path is relative to the working directory. Textures are loaded again on each
-            // reset.
+            // reset, and the previous one released.
+            if (Ftexture != null)
+            {
+                Ftexture.Dispose();
+            }
             Ftexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(x, "texture/cube/b.bmp");
         }
     }

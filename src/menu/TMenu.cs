@@ -75,14 +75,12 @@ namespace menu
             // The camera sits 3.41 units back on -Z, looking at the origin, so the 2-unit cube
             // sits in front of it.
             Fdevice.Transform.View = Microsoft.DirectX.Matrix.LookAtLH(new Microsoft.DirectX.Vector3(0f, 0f, -3.41f), new Microsoft.DirectX.Vector3(0f, 0f, 0f), new Microsoft.DirectX.Vector3(0f, 1f, 0f));
+            Fdevice.Transform.Projection = Microsoft.DirectX.Matrix.PerspectiveFovLH(0.7853982f, 1f, 1f, 100f);
             Fdevice.SetTexture(0, this.FTextures[this.i]);
             Fdevice.SetStreamSource(0, this.FVertexBuffer, 0);
             Fdevice.VertexFormat = Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured.Format;
             // 12 triangles read from the 36 vertices bound as stream 0.
             Fdevice.DrawPrimitives(Microsoft.DirectX.Direct3D.PrimitiveType.TriangleList, 0, 12);
-            // The projection is set after the draw, so it only takes effect on the next frame; the
-            // very first frame uses whatever projection the device already had.
-            Fdevice.Transform.Projection = Microsoft.DirectX.Matrix.PerspectiveFovLH(0.7853982f, 1f, 1f, 100f);
             Fdevice.EndScene();
             Fdevice.Present();
         }
@@ -205,6 +203,7 @@ namespace menu
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             int paused;
             if (((this.WindowState != System.Windows.Forms.FormWindowState.Minimized) 
                         && this.Visible))

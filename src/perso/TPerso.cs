@@ -40,7 +40,9 @@ namespace perso
             }
             // The clone guarantees position, normal and one texture coordinate set, so
             // ComputeNormals has a normal slot to write into.
+            Microsoft.DirectX.Direct3D.Mesh loaded = this.mesh;
             this.mesh = this.mesh.Clone(this.mesh.Options.Value, (Microsoft.DirectX.Direct3D.VertexFormats.Position | (Microsoft.DirectX.Direct3D.VertexFormats.Normal | Microsoft.DirectX.Direct3D.VertexFormats.Texture1)), device);
+            loaded.Dispose();
             this.mesh.ComputeNormals();
             Microsoft.DirectX.Direct3D.VertexBuffer vb = this.mesh.VertexBuffer;
             // The lock is released straight away without any vertex access, so this step leaves

@@ -71,7 +71,7 @@ namespace skybox
 			Device device = sender as Device;
 			// The vertex count of 36 must match what OnCreateVertexBuffer writes. Pool.Default
 			// buffers are lost on device reset, so this must be recreated when that happens.
-			FVertexBuffer = new VertexBuffer(typeof(CustomVertex.PositionTextured), 36, device, 0, VertexFormats.Position | VertexFormats.Diffuse, Pool.Default);
+			FVertexBuffer = new VertexBuffer(typeof(CustomVertex.PositionTextured), 36, device, 0, CustomVertex.PositionTextured.Format, Pool.Default);
 			OnCreateVertexBuffer(FVertexBuffer, null);
 		}
 		
@@ -80,8 +80,10 @@ namespace skybox
 		{
 			Device device = sender as Device;
 			// The sky box uses no lighting, so its texture shows at full brightness whatever the
-			// scene lights are. The texture is reloaded on every reset.
+			// scene lights are. The texture is reloaded on every reset, and the previous one released.
 			device.RenderState.Lighting = false;
+			if (Ftexture != null)
+				Ftexture.Dispose();
 			Ftexture = TextureLoader.FromFile(device, "texture/skybox/ciel.bmp");
 		}
 	}

@@ -81,6 +81,9 @@ namespace D3D
 				FDevice.BeginScene();
 				// Fixed camera 40 up and 15 back, about 42.7 units from the origin it looks at.
 				FDevice.Transform.View = Matrix.LookAtLH(new Vector3(0, 40, -15), new Vector3(0, 0, 0), new Vector3(0, 1, 0));
+				// 45° field of view and aspect 1 for the 700×700 client area. The depth range of 1
+				// to 100 covers the camera's 42.7-unit distance.
+				FDevice.Transform.Projection = Matrix.PerspectiveFovLH((float)(Math.PI / 4), 1.0f, 1.0f, 100.0f);
 				// Rotation comes first, then translation: the cube turns about its own centre
 				// before moving to (x, y, z).
 				FDevice.Transform.World = Matrix.Multiply(Matrix.RotationY((float)-move.angle), Matrix.Translation((float)move.x, (float)move.y, (float)move.z));
@@ -93,9 +96,6 @@ namespace D3D
 				FDevice.SetStreamSource(0, FVertexBuffer2, 0);
 				FDevice.VertexFormat = Microsoft.DirectX.Direct3D.CustomVertex.PositionColored.Format;
 				FDevice.DrawPrimitives(PrimitiveType.TriangleList, 0, 12);
-				// 45° field of view and aspect 1 for the 700×700 client area. The depth range of 1
-				// to 100 covers the camera's 42.7-unit distance.
-				FDevice.Transform.Projection = Matrix.PerspectiveFovLH((float)(Math.PI / 4), 1.0f, 1.0f, 100.0f);
 				FDevice.EndScene();
 				FDevice.Present();
 			}
@@ -113,6 +113,7 @@ namespace D3D
 
 		protected override void OnResize(EventArgs e)
 		{
+			base.OnResize(e);
 			TD3D x = this;
 			int o;
 			if ((WindowState != System.Windows.Forms.FormWindowState.Minimized && Visible))
