@@ -160,7 +160,7 @@ namespace Microsoft.DirectX.Direct3D
 		}
 	}
 
-	public class Texture : IDisposable
+	public class Texture
 	{
 		internal readonly Bitmap Image;
 
@@ -201,7 +201,7 @@ namespace Microsoft.DirectX.Direct3D
 		public MeshFlags Value;
 	}
 
-	public class BaseMesh : IDisposable
+	public class BaseMesh
 	{
 		public void DrawSubset(int attributeID)
 		{

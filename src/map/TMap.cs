@@ -86,7 +86,7 @@ namespace map
             }
             finally
             {
-                //closing the File, also when a read fails.
+                //closing the File.
 
                 Borland.Delphi.Units.System.CloseFile(List);
             }

@@ -80,7 +80,8 @@ namespace skybox
 		{
 			Device device = sender as Device;
 			// The sky box uses no lighting, so its texture shows at full brightness whatever the
-			// scene lights are. The texture is reloaded on every reset, and the previous one released.
+			// scene lights are. The texture is reloaded on every reset, and the previous one
+			// released.
 			device.RenderState.Lighting = false;
 			if (Ftexture != null)
 				Ftexture.Dispose();
