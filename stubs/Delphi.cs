@@ -41,17 +41,12 @@ namespace Borland.Delphi
 	}
 
 	/// <summary>
-	/// A metaclass: the class that FInstanceTypeHandle stands for. The older sources call it
-	/// TClass, the newer ones b; b derives from TClass so that both kinds of callers compile.
+	/// A metaclass: the class that FInstanceTypeHandle stands for.
 	/// </summary>
 	public class TClass
 	{
 		protected internal RuntimeTypeHandle FInstanceTypeHandle;
 		protected internal TClass FClassParent;
-	}
-
-	public class b : TClass
-	{
 	}
 
 	public class ERuntimeError : Exception
@@ -62,16 +57,16 @@ namespace Borland.Delphi
 
 		public ERuntimeError(string message, Exception innerException) : base(message, innerException) { }
 
-		public class ar : TClass
+		public class TClass : Borland.Delphi.TClass
 		{
-			public static ar dn;
+			public static TClass Instance;
 
-			static ar()
+			static TClass()
 			{
-				dn = new ar();
+				Instance = new TClass();
 			}
 
-			public ar()
+			public TClass()
 			{
 				FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle;
 			}
@@ -90,11 +85,11 @@ namespace Borland.Delphi
 			return Type.GetTypeFromHandle(Self.FInstanceTypeHandle);
 		}
 
-		static b MetaOf(Type type)
+		static TClass MetaOf(Type type)
 		{
 			if (type == null)
 				return null;
-			b meta = new b();
+			TClass meta = new TClass();
 			meta.FInstanceTypeHandle = type.TypeHandle;
 			return meta;
 		}
@@ -106,7 +101,7 @@ namespace Borland.Delphi
 				disposable.Dispose();
 		}
 
-		public static b ClassType(object Self)
+		public static TClass ClassType(object Self)
 		{
 			return MetaOf(Self.GetType());
 		}
@@ -121,7 +116,7 @@ namespace Borland.Delphi
 			return string.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
 		}
 
-		public static b ClassParent(TClass Self)
+		public static TClass ClassParent(TClass Self)
 		{
 			return MetaOf(TypeOf(Self).BaseType);
 		}

@@ -6,15 +6,15 @@ public class ClassInfoTest
 	[Fact]
 	public void ClassInformationAnswersFromTheGameClasses()
 	{
-		AI.TAI.bg guards = AI.TAI.bg.eb;
+		AI.TAI.TClass guards = AI.TAI.TClass.Instance;
 		Assert.Equal("TAI", AI.TAI.ClassName(guards));
 		Assert.True(AI.TAI.ClassNameIs(guards, "tai"));
 		Assert.False(AI.TAI.ClassNameIs(guards, "TDecor"));
 		Assert.Equal(typeof(AI.TAI), AI.TAI.ClassInfo(guards));
 		Assert.True(AI.TAI.InheritsFrom(guards, guards));
-		Assert.False(AI.TAI.InheritsFrom(guards, gameplay.TGameP.be.dz));
-		Assert.Equal(typeof(object), TObjectHelper.ClassInfo(gameplay.TGameP.ClassParent(gameplay.TGameP.be.dz)));
-		Assert.True(Decor.TDecor.InheritsFrom(Decor.TDecor.bh.ec, new Decor.TDecor().ClassType()));
+		Assert.False(AI.TAI.InheritsFrom(guards, gameplay.TGameP.TClass.Instance));
+		Assert.Equal(typeof(object), TObjectHelper.ClassInfo(gameplay.TGameP.ClassParent(gameplay.TGameP.TClass.Instance)));
+		Assert.True(Decor.TDecor.InheritsFrom(Decor.TDecor.TClass.Instance, new Decor.TDecor().ClassType()));
 		Assert.Equal("TPerso", Objet.TPerso.ClassName(Objet.TPerso.TClass.Instance));
 
 		System.Reflection.MemberInfo ia = AI.TAI.MethodAddress(guards, "IA");
@@ -25,6 +25,6 @@ public class ClassInfoTest
 		Assert.Null(new AI.TAI().FieldAddress("nothing"));
 
 		// the exception metaclasses hang under ERuntimeError's
-		Assert.Same(ERuntimeError.ar.dn, EAccessDenied.av.dr.FClassParent);
+		Assert.Same(ERuntimeError.TClass.Instance, EAccessDenied.TClass.Instance.FClassParent);
 	}
 }

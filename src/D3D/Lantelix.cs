@@ -122,21 +122,21 @@ namespace D3D
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class bf : Borland.Delphi.b
+		public class TClass : Borland.Delphi.TClass
 		{
-			static bf()
+			static TClass()
 			{
-				bf.ea = new bf();
+				Instance = new TClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMG).TypeHandle);
 			}
 			
-			public bf()
+			public TClass()
 			{
 				FInstanceTypeHandle = typeof(TMG).TypeHandle;
 			}
 			
-			public static D3D.TMG.bf ea;
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public static D3D.TMG.TClass Instance;
+			public virtual object Create()
 			{
 				object D;
 				D = new TMG();
@@ -302,27 +302,27 @@ namespace AI
 			TObjectHelper.Free(this);
 		}
 		
-		[return:TAliasType(typeof(Borland.Delphi.b))]
-		public Borland.Delphi.b ClassType()
+		[return:TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
-		public class bg : Borland.Delphi.b
+		public class TClass : Borland.Delphi.TClass
 		{
-			static bg()
+			static TClass()
 			{
-				bg.eb = new bg();
+				Instance = new TClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAI).TypeHandle);
 			}
 			
-			public bg()
+			public TClass()
 			{
 				FInstanceTypeHandle = typeof(TAI).TypeHandle;
 			}
 			
-			public static AI.TAI.bg eb;
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public static AI.TAI.TClass Instance;
+			public virtual object Create()
 			{
 				object Result;
 				Result = new TAI();
@@ -331,44 +331,44 @@ namespace AI
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(TAI.bg Self)
+		public static string ClassName(TAI.TClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TAI.bg Self, [System.Runtime.InteropServices.In] string Name)
+		public static bool ClassNameIs(TAI.TClass Self, [System.Runtime.InteropServices.In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
-		[return:TAliasType(typeof(Borland.Delphi.b))]
-		public static Borland.Delphi.b ClassParent(TAI.bg Self)
+		[return:TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(TAI.TClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(TAI.bg Self)
+		public static Type ClassInfo(TAI.TClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(TAI.bg Self, Borland.Delphi.b AClass)
+		public static bool InheritsFrom(TAI.TClass Self, Borland.Delphi.TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TAI.bg Self, [System.Runtime.InteropServices.In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TAI.TClass Self, [System.Runtime.InteropServices.In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(TAI.bg Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TAI.TClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -475,29 +475,29 @@ namespace Decor
 			TObjectHelper.Free(this);
 		}
 		
-		[return:TAliasType(typeof(Borland.Delphi.b))]
-		public Borland.Delphi.b ClassType()
+		[return:TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class bh : Borland.Delphi.b
+		public class TClass : Borland.Delphi.TClass
 		{
-			static bh()
+			static TClass()
 			{
-				bh.ec = new bh();
+				Instance = new TClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDecor).TypeHandle);
 			}
 			
-			public bh()
+			public TClass()
 			{
 				FInstanceTypeHandle = typeof(TDecor).TypeHandle;
 			}
 			
-			public static Decor.TDecor.bh ec;
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public static Decor.TDecor.TClass Instance;
+			public virtual object Create()
 			{
 				object Result;
 				Result = new TDecor();
@@ -506,44 +506,44 @@ namespace Decor
 		}
 
 		[TMethod(4u)]
-		public static string ClassName(TDecor.bh Self)
+		public static string ClassName(TDecor.TClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TDecor.bh Self, [System.Runtime.InteropServices.In] string Name)
+		public static bool ClassNameIs(TDecor.TClass Self, [System.Runtime.InteropServices.In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(4u)]
-		[return:TAliasType(typeof(Borland.Delphi.b))]
-		public static Borland.Delphi.b ClassParent(TDecor.bh Self)
+		[return:TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(TDecor.TClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(4u)]
-		public static Type ClassInfo(TDecor.bh Self)
+		public static Type ClassInfo(TDecor.TClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(TDecor.bh Self, Borland.Delphi.b AClass)
+		public static bool InheritsFrom(TDecor.TClass Self, Borland.Delphi.TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TDecor.bh Self, [System.Runtime.InteropServices.In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TDecor.TClass Self, [System.Runtime.InteropServices.In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(4u)]
-		public static string MethodName(TDecor.bh Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TDecor.TClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

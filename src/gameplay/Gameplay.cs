@@ -83,51 +83,51 @@ namespace gameplay
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(Borland.Delphi.b))]
-        public Borland.Delphi.b ClassType()
+        [return: TAliasType(typeof(Borland.Delphi.TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
         
         [TMethod(4u)]
-        public static string ClassName(be Self)
+        public static string ClassName(TClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
         
         [TMethod(4u)]
-        public static bool ClassNameIs(be Self, [In] string Name)
+        public static bool ClassNameIs(TClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [TMethod(4u)]
-        [return: TAliasType(typeof(Borland.Delphi.b))]
-        public static Borland.Delphi.b ClassParent(be Self)
+        [return: TAliasType(typeof(Borland.Delphi.TClass))]
+        public static Borland.Delphi.TClass ClassParent(TClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
         
         [TMethod(4u)]
-        public static Type ClassInfo(be Self)
+        public static Type ClassInfo(TClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
         
         [TMethod(4u)]
-        public static bool InheritsFrom(be Self, Borland.Delphi.b AClass)
+        public static bool InheritsFrom(TClass Self, Borland.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [TMethod(4u)]
-        public static MemberInfo MethodAddress(be Self, [In] string AName)
+        public static MemberInfo MethodAddress(TClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [TMethod(4u)]
-        public static string MethodName(be Self, MemberInfo ACode)
+        public static string MethodName(TClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -149,23 +149,23 @@ namespace gameplay
         
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class be : Borland.Delphi.b
+        public class TClass : Borland.Delphi.TClass
         {
             
-            public static be dz;
+            public static TClass Instance;
             
-            public be()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(TGameP).TypeHandle;
             }
             
-            static be()
+            static TClass()
             {
-                be.dz = new be();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGameP).TypeHandle);
             }
             
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new TGameP();
                 return result;

@@ -224,23 +224,23 @@ namespace menu
         
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bc : Borland.Delphi.b
+        public class TClass : Borland.Delphi.TClass
         {
             
-            public static bc dx;
+            public static TClass Instance;
             
-            public bc()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(TMenu).TypeHandle;
             }
             
-            static bc()
+            static TClass()
             {
-                bc.dx = new bc();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMenu).TypeHandle);
             }
             
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new TMenu();
                 return result;

@@ -56,8 +56,8 @@ namespace perso
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(Borland.Delphi.b))]
-        public Borland.Delphi.b ClassType()
+        [return: TAliasType(typeof(Borland.Delphi.TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -66,44 +66,44 @@ namespace perso
         /// Class-level helpers take the metaclass as Self and forward to TObjectHelper.
         /// </summary>
         [TMethod(4u)]
-        public static string ClassName(bd Self)
+        public static string ClassName(TClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
         
         [TMethod(4u)]
-        public static bool ClassNameIs(bd Self, [In] string Name)
+        public static bool ClassNameIs(TClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
         [TMethod(4u)]
-        [return: TAliasType(typeof(Borland.Delphi.b))]
-        public static Borland.Delphi.b ClassParent(bd Self)
+        [return: TAliasType(typeof(Borland.Delphi.TClass))]
+        public static Borland.Delphi.TClass ClassParent(TClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
         
         [TMethod(4u)]
-        public static Type ClassInfo(bd Self)
+        public static Type ClassInfo(TClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
         
         [TMethod(4u)]
-        public static bool InheritsFrom(bd Self, Borland.Delphi.b AClass)
+        public static bool InheritsFrom(TClass Self, Borland.Delphi.TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         [TMethod(4u)]
-        public static MemberInfo MethodAddress(bd Self, [In] string AName)
+        public static MemberInfo MethodAddress(TClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
         
         [TMethod(4u)]
-        public static string MethodName(bd Self, MemberInfo ACode)
+        public static string MethodName(TClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -125,23 +125,23 @@ namespace perso
         
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bd : Borland.Delphi.b
+        public class TClass : Borland.Delphi.TClass
         {
             
-            public static bd dy;
+            public static TClass Instance;
             
-            public bd()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(TPerso).TypeHandle;
             }
             
-            static bd()
+            static TClass()
             {
-                bd.dy = new bd();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPerso).TypeHandle);
             }
             
-            public virtual object __n1049ec8bca7661586f504ffd()
+            public virtual object Create()
             {
                 object result = new TPerso();
                 return result;

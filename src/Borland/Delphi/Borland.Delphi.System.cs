@@ -48,28 +48,28 @@ namespace Borland.Delphi
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class av : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static av dr;
+            public static new TClass Instance;
             
-            public av()
+            public TClass()
             {
                 // This handle decides which type the metaclass stands for; if it pointed
                 // elsewhere, class lookups would resolve to the wrong exception.
                 FInstanceTypeHandle = typeof(EAccessDenied).TypeHandle;
                 // The parent must be ERuntimeError's own metaclass instance, which is read here,
-                // so ERuntimeError.ar has to be initialized before this constructor runs.
-                FClassParent = ERuntimeError.ar.dn;
+                // so ERuntimeError.TClass has to be initialized before this constructor runs.
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
             /// <summary>
             /// The singleton is created before the exception type's class constructor is forced to
-            /// run, so dr is already set by the time that type initializes.
+            /// run, so Instance is already set by the time that type initializes.
             /// </summary>
-            static av()
+            static TClass()
             {
-                av.dr = new av();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EAccessDenied).TypeHandle);
             }
             
@@ -77,19 +77,19 @@ namespace Borland.Delphi
             /// Virtual factory overloads that mirror the three constructors, letting the runtime
             /// create instances through the metaclass without knowing the concrete type.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EAccessDenied();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EAccessDenied(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EAccessDenied(message, innerException);
                 return result;
@@ -128,29 +128,29 @@ namespace Borland.Delphi
         }
         
         /// <summary>
-        /// Metaclass for EEndOfFile, built on the same pattern; ds is its only instance and its
-        /// parent is ERuntimeError.ar.dn.
+        /// Metaclass for EEndOfFile, built on the same pattern; Instance holds its only instance,
+        /// and its parent is ERuntimeError.TClass.Instance.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class aw : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static aw ds;
+            public static new TClass Instance;
             
-            public aw()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(EEndOfFile).TypeHandle;
-                FClassParent = ERuntimeError.ar.dn;
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
             /// <summary>
-            /// ds is assigned before EEndOfFile's static constructor is triggered, so code that
-            /// runs during that constructor sees a non-null singleton.
+            /// Instance is assigned before EEndOfFile's static constructor is triggered, so code
+            /// that runs during that constructor sees a non-null singleton.
             /// </summary>
-            static aw()
+            static TClass()
             {
-                aw.ds = new aw();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EEndOfFile).TypeHandle);
             }
             
@@ -158,19 +158,19 @@ namespace Borland.Delphi
             /// Factories matching the EEndOfFile constructors, one each for no arguments, a
             /// message, and a message with an inner exception.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EEndOfFile();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EEndOfFile(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EEndOfFile(message, innerException);
                 return result;
@@ -208,45 +208,45 @@ namespace Borland.Delphi
         }
         
         /// <summary>
-        /// Metaclass for EDiskFull; dt is the singleton and the parent link is ERuntimeError's
-        /// metaclass.
+        /// Metaclass for EDiskFull; Instance is the singleton and the parent link is
+        /// ERuntimeError's metaclass.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class ax : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static ax dt;
+            public static new TClass Instance;
             
-            public ax()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(EDiskFull).TypeHandle;
-                FClassParent = ERuntimeError.ar.dn;
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
             /// <summary>
             /// Assigning the singleton before running the exception's class constructor keeps this
             /// order consistent with every sibling class.
             /// </summary>
-            static ax()
+            static TClass()
             {
-                ax.dt = new ax();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EDiskFull).TypeHandle);
             }
             
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EDiskFull();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EDiskFull(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EDiskFull(message, innerException);
                 return result;
@@ -284,44 +284,44 @@ namespace Borland.Delphi
         }
         
         /// <summary>
-        /// Metaclass for EFileNotOpenForInput; du is the singleton, created during static
+        /// Metaclass for EFileNotOpenForInput; Instance is the singleton, created during static
         /// construction.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class ay : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static ay du;
+            public static new TClass Instance;
             
-            public ay()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(EFileNotOpenForInput).TypeHandle;
-                FClassParent = ERuntimeError.ar.dn;
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
-            static ay()
+            static TClass()
             {
-                ay.du = new ay();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForInput).TypeHandle);
             }
             
             /// <summary>
             /// Factory overloads that return new EFileNotOpenForInput instances as object.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EFileNotOpenForInput();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EFileNotOpenForInput(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EFileNotOpenForInput(message, innerException);
                 return result;
@@ -359,44 +359,44 @@ namespace Borland.Delphi
         }
         
         /// <summary>
-        /// Metaclass for EFileNotOpenForOutput; dv is the singleton and its parent is
-        /// ERuntimeError.ar.dn.
+        /// Metaclass for EFileNotOpenForOutput; Instance is the singleton and its parent is
+        /// ERuntimeError.TClass.Instance.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class az : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static az dv;
+            public static new TClass Instance;
             
-            public az()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(EFileNotOpenForOutput).TypeHandle;
-                FClassParent = ERuntimeError.ar.dn;
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
-            static az()
+            static TClass()
             {
-                az.dv = new az();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EFileNotOpenForOutput).TypeHandle);
             }
             
             /// <summary>
             /// Factory overloads that return new EFileNotOpenForOutput instances as object.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EFileNotOpenForOutput();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EFileNotOpenForOutput(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EFileNotOpenForOutput(message, innerException);
                 return result;
@@ -434,43 +434,44 @@ namespace Borland.Delphi
         }
         
         /// <summary>
-        /// Metaclass for EInvalidInput; dw is the singleton, linked to ERuntimeError's metaclass.
+        /// Metaclass for EInvalidInput; Instance is the singleton, linked to ERuntimeError's
+        /// metaclass.
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class bb : ERuntimeError.ar
+        public new class TClass : ERuntimeError.TClass
         {
             
-            public static bb dw;
+            public static new TClass Instance;
             
-            public bb()
+            public TClass()
             {
                 FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle;
-                FClassParent = ERuntimeError.ar.dn;
+                FClassParent = ERuntimeError.TClass.Instance;
             }
             
-            static bb()
+            static TClass()
             {
-                bb.dw = new bb();
+                Instance = new TClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EInvalidInput).TypeHandle);
             }
             
             /// <summary>
             /// Factory overloads that return new EInvalidInput instances as object.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new EInvalidInput();
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object result = new EInvalidInput(message);
                 return result;
             }
             
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object result = new EInvalidInput(message, innerException);
                 return result;

@@ -150,7 +150,7 @@ namespace D3D
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TD3D).TypeHandle);
 			}
 
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public virtual object Create()
 			{
 				object obj = new TD3D();
 				return obj;

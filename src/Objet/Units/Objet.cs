@@ -211,7 +211,7 @@ namespace Objet
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPerso).TypeHandle);
 			}
 
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public virtual object Create()
 			{
 				object obj = new TPerso();
 				return obj;

@@ -208,7 +208,7 @@ namespace Sol
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSol).TypeHandle);
 			}
 
-			public virtual object __n1049ec8bca7661586f504ffd()
+			public virtual object Create()
 			{
 				object obj = new TSol();
 				return obj;
