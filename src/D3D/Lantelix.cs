@@ -43,12 +43,10 @@ namespace D3D
 			// Device creation throws on failure, so reaching the return means the device exists.
 			// The method only ever returns true.
 			FDevice = new Microsoft.DirectX.Direct3D.Device(0, Microsoft.DirectX.Direct3D.DeviceType.Hardware, this, Microsoft.DirectX.Direct3D.CreateFlags.SoftwareVertexProcessing, FPresentParams);
-			bool D;
-			D = true;
-			return D;
+			return true;
 		}
 		
-		public void Render(perso.TPos pos, perso.TPerso Cube, AI.TAI AI, Decor.TDecor Decor, Microsoft.DirectX.Direct3D.VertexBuffer FVertexBuffer1, Microsoft.DirectX.Direct3D.VertexBuffer FVertexBuffer2, int Num_triangle, Microsoft.DirectX.Direct3D.Texture FTexture1, Microsoft.DirectX.Direct3D.Texture Ftexture2)
+		public void Render(perso.TPos pos, perso.TPerso Perso, AI.TAI AI, Decor.TDecor Decor, Microsoft.DirectX.Direct3D.VertexBuffer FVertexBuffer1, Microsoft.DirectX.Direct3D.VertexBuffer FVertexBuffer2, int Num_triangle, Microsoft.DirectX.Direct3D.Texture FTexture1, Microsoft.DirectX.Direct3D.Texture Ftexture2)
 		{
 			// The Z buffer is cleared along with the colour, which needs the auto depth-stencil
 			// enabled in Initialize.
@@ -65,11 +63,10 @@ namespace D3D
 			// steps are: stand the mesh up (-90 degrees about X), shrink it to 0.005 of model
 			// size, face it along the heading, then lift it 1.4 and move it to the player.
 			FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX((float) (-(1.5707963267948966))) * (Microsoft.DirectX.Matrix.Scaling((float) (0.005), (float) (0.005), (float) (0.005)) * (Microsoft.DirectX.Matrix.RotationY((float) (-(pos.angle) - 1.5707963267948966)) * Microsoft.DirectX.Matrix.Translation((float) (pos.x), (float) ((double) (pos.y) + 1.4), (float) (pos.z))));
-			FDevice.SetTexture(0, Cube.meshtextures[ 0]);
-			((Microsoft.DirectX.Direct3D.BaseMesh) (Cube.mesh)).DrawSubset(0);
+			FDevice.SetTexture(0, Perso.meshtextures[ 0]);
+			((Microsoft.DirectX.Direct3D.BaseMesh) (Perso.mesh)).DrawSubset(0);
 			{
-				short Temp3 = (short) (AI.nbCops - 1);
-				for (int i = 0; i <= Temp3; i++)
+				for (int i = 0; i < AI.nbCops; i++)
 				{
 					// The +pi turns the guard mesh to face along its walking direction. The small
 					// offsets move the mesh relative to the patrol point.
@@ -79,8 +76,7 @@ namespace D3D
 				}
 			}
 			{
-				short Temp4 = (short) (20 - 1);
-				for (int i = 0; i <= Temp4; i++)
+				for (int i = 0; i < 20; i++)
 				{
 					FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX((float) 1.5707964f) * Microsoft.DirectX.Matrix.Scaling((float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale)) * Microsoft.DirectX.Matrix.Translation((float) (Decor.spheres[ i].pos.x), (float) (Decor.spheres[ i].pos.y), (float) (Decor.spheres[ i].pos.z));
 					FDevice.SetTexture(0, Decor.meshtextures[ 0]);
@@ -188,18 +184,16 @@ namespace AI
 			int i;
 			nbCops = 0;
 			{
-				short Temp9 = (short) (TailleZ - 1);
-				for (int j = 0; j <= Temp9; j++)
+				for (int j = 0; j < TailleZ; j++)
 				{
 					{
-						short Temp10 = (short) (TailleX - 1);
-						for (i = 0; i <= Temp10; i++)
+						for (i = 0; i < TailleX; i++)
 						{
 							// Row j of the map is the z coordinate and character i is the x
 							// coordinate, so guard posts lie on whole-number cells. Each of the
 							// first TailleZ rows must hold at least TailleX characters. Cops holds
 							// 21 entries.
-							if (vecteur[ j][ i + 1 - 1] == 'a')
+							if (vecteur[ j][ i] == 'a')
 							{
 								Cops[ nbCops].pos_central.x = i;
 								Cops[ nbCops].pos_central.z = j;
@@ -240,8 +234,7 @@ namespace AI
 		public void ia(perso.TPos pos, ref Int32 life)
 		{
 			{
-				short Temp11 = (short) (nbCops - 1);
-				for (int i = 0; i <= Temp11; i++)
+				for (int i = 0; i < nbCops; i++)
 				{
 					// Each guard walks a 2x2 square around its post, counter-clockwise seen from
 					// above: the west edge goes +z, the north edge +x, the east edge -z and the
@@ -411,8 +404,7 @@ namespace Decor
 		public void initialize(int TailleX, int TailleZ, Microsoft.DirectX.Direct3D.Device device)
 		{
 			{
-				short Temp12 = (short) (20 - 1);
-				for (int i = 0; i <= Temp12; i++)
+				for (int i = 0; i < 20; i++)
 				{
 					// x is drawn from [-20, TailleX+19]. If it falls strictly inside the level's x
 					// range, z is pushed outside a band around TailleZ/2 so the sphere clears the
@@ -448,8 +440,7 @@ namespace Decor
 		public void ia(int TailleX, int TailleZ)
 		{
 			{
-				short Temp13 = (short) (20 - 1);
-				for (int i = 0; i <= Temp13; i++)
+				for (int i = 0; i < 20; i++)
 				{
 					// Rise speed is 0.2/scale, so smaller spheres climb faster. A scale of 1
 					// climbs 0.2 per tick and a scale of 1/4 climbs 0.8 per tick.

@@ -27,14 +27,14 @@ namespace MP
 		/// </summary>
 		public void newPosition(ref perso.TPos pos, ref gameplay.TTouches Touches, string[] vecteur, int tailleX, int tailleZ)
 		{
-			double moitie = tailleX - 1.0;
-			double moitie2 = tailleZ - 1.0;
+			double limiteX = tailleX - 1.0;
+			double limiteZ = tailleZ - 1.0;
 			vecteur = (string[])(vecteur.Clone());
 			// The zone is only refreshed while the player is inside the map with half a cell of
 			// margin at the near edges and a whole cell at the far ones, where getZone samples
 			// half a cell ahead; outside it, or once below ground, the last zone stays and the
 			// player keeps sinking 0.2 per frame.
-			if(pos.x > 0.5F && pos.x < moitie && pos.z > 0.5F && pos.z < moitie2 && pos.y >= 0.0F){
+			if(pos.x > 0.5F && pos.x < limiteX && pos.z > 0.5F && pos.z < limiteZ && pos.y >= 0.0F){
 				getZone(pos, vecteur);
 			}
 			else {

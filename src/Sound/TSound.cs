@@ -73,12 +73,10 @@ namespace Sound
 		///arrêter tous les sons
 		public void StopAll()
 		{
-			int FCount = 0;
 			// Loops over all loaded sounds; FSecondaryBuffer must be non-null whenever
 			// FNumberSound > 0, which CreateSound keeps.
-			int stop__2 = FNumberSound - 1;
-			for(int indexA = FCount; indexA <= stop__2; indexA++){
-				FSecondaryBuffer[indexA].Stop();
+			for(int ID = 0; ID < FNumberSound; ID++){
+				FSecondaryBuffer[ID].Stop();
 			}
 		}
 		

@@ -121,9 +121,7 @@ namespace map
         /// </summary>
         public int NumVerts(int i, int j)
         {
-            int Result = ((i * 36 * tailleX) + ((j - 1) * 36));
-
-            return Result;
+            return ((i * 36 * tailleX) + ((j - 1) * 36));
         }
 
         public void Cube_Create(object sender, System.EventArgs e)
@@ -229,10 +227,10 @@ namespace map
 
         public void OnCreateDevice(object sender, System.EventArgs e)
         {
-            Microsoft.DirectX.Direct3D.Device x =  sender as Microsoft.DirectX.Direct3D.Device;
+            Microsoft.DirectX.Direct3D.Device device = sender as Microsoft.DirectX.Direct3D.Device;
 
             FVertexBuffer = new Microsoft.DirectX.Direct3D.VertexBuffer(typeof(Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured)
-                                                                                       ,(tailleX * tailleZ) * 36,x,Microsoft.DirectX.Direct3D.Usage.None,
+                                                                                       ,(tailleX * tailleZ) * 36,device,Microsoft.DirectX.Direct3D.Usage.None,
                                                                           Microsoft.DirectX.Direct3D.CustomVertex.PositionTextured.Format
                                                                           ,Microsoft.DirectX.Direct3D.Pool.Default );
 
@@ -243,11 +241,11 @@ namespace map
 
         public void OnResetDevice(object sender, System.EventArgs e)
         {
-            Microsoft.DirectX.Direct3D.Device x = sender as Microsoft.DirectX.Direct3D.Device;
+            Microsoft.DirectX.Direct3D.Device device = sender as Microsoft.DirectX.Direct3D.Device;
             // With culling off, faces show whatever their winding.
-            x.RenderState.CullMode = Microsoft.DirectX.Direct3D.Cull.None;
+            device.RenderState.CullMode = Microsoft.DirectX.Direct3D.Cull.None;
             // Lighting is off because PositionTextured vertices carry no normals.
-            x.RenderState.Lighting = false;
+            device.RenderState.Lighting = false;
 
             // The path is relative to the working directory. Textures are loaded again on each
             // reset, and the previous one released.
@@ -255,7 +253,7 @@ namespace map
             {
                 Ftexture.Dispose();
             }
-            Ftexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(x, "texture/cube/b.bmp");
+            Ftexture = Microsoft.DirectX.Direct3D.TextureLoader.FromFile(device, "texture/cube/b.bmp");
         }
     }
 }

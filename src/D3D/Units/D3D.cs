@@ -114,7 +114,6 @@ namespace D3D
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			TD3D x = this;
 			int o;
 			if ((WindowState != System.Windows.Forms.FormWindowState.Minimized && Visible))
 			{
@@ -126,7 +125,7 @@ namespace D3D
 			}
 			// True when the form is minimised or hidden; false only when it is visible and not
 			// minimised.
-			x.FPause = (o != 0);
+			FPause = (o != 0);
 		}
 
 		static TD3D()
