@@ -54,33 +54,33 @@ namespace D3D
 			FDevice.RenderState.MultiSampleAntiAlias = true;
 			FDevice.BeginScene();
 			// The aspect ratio uses the form's outer Width/Height, not the client size.
-			FDevice.Transform.Projection = Microsoft.DirectX.Matrix.PerspectiveFovLH(0.7853982f, (float) ((double) (Width) / (double) (Height)), 1.0f, 1000.0f);
+			FDevice.Transform.Projection = Microsoft.DirectX.Matrix.PerspectiveFovLH(0.7853982f, (float) ((double) Width / Height), 1.0f, 1000.0f);
 			// The eye sits 4 units from the player along the heading at height 3. It looks at the
 			// point 4 units on the opposite side at the player's height, which puts the figure in
 			// the middle of the view.
-			FDevice.Transform.View = Microsoft.DirectX.Matrix.LookAtLH(new Microsoft.DirectX.Vector3((float) ((double) (pos.x) + 4.0*Borland.Delphi.Units.System.Cos(pos.angle)), (float) 3, (float) ((double) (pos.z) + 4.0*Borland.Delphi.Units.System.Sin(pos.angle))), new Microsoft.DirectX.Vector3((float) ((double) (pos.x) - 4.0*Borland.Delphi.Units.System.Cos(pos.angle)), (float) (pos.y), (float) ((double) (pos.z) - 4.0*Borland.Delphi.Units.System.Sin(pos.angle))), new Microsoft.DirectX.Vector3(0, 1, 0));
+			FDevice.Transform.View = Microsoft.DirectX.Matrix.LookAtLH(new Microsoft.DirectX.Vector3((float) (pos.x + 4.0*Borland.Delphi.Units.System.Cos(pos.angle)), 3, (float) (pos.z + 4.0*Borland.Delphi.Units.System.Sin(pos.angle))), new Microsoft.DirectX.Vector3((float) (pos.x - 4.0*Borland.Delphi.Units.System.Cos(pos.angle)), (float) (pos.y), (float) (pos.z - 4.0*Borland.Delphi.Units.System.Sin(pos.angle))), new Microsoft.DirectX.Vector3(0, 1, 0));
 			// DirectX matrices act on row vectors, so the transforms apply left to right. The
 			// steps are: stand the mesh up (-90 degrees about X), shrink it to 0.005 of model
 			// size, face it along the heading, then lift it 1.4 and move it to the player.
-			FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX((float) (-(1.5707963267948966))) * (Microsoft.DirectX.Matrix.Scaling((float) (0.005), (float) (0.005), (float) (0.005)) * (Microsoft.DirectX.Matrix.RotationY((float) (-(pos.angle) - 1.5707963267948966)) * Microsoft.DirectX.Matrix.Translation((float) (pos.x), (float) ((double) (pos.y) + 1.4), (float) (pos.z))));
+			FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX((float) (-(1.5707963267948966))) * (Microsoft.DirectX.Matrix.Scaling(0.005f, 0.005f, 0.005f) * (Microsoft.DirectX.Matrix.RotationY((float) (-(pos.angle) - 1.5707963267948966)) * Microsoft.DirectX.Matrix.Translation((float) (pos.x), (float) ((double) (pos.y) + 1.4), (float) (pos.z))));
 			FDevice.SetTexture(0, Perso.meshtextures[ 0]);
-			((Microsoft.DirectX.Direct3D.BaseMesh) (Perso.mesh)).DrawSubset(0);
+			Perso.mesh.DrawSubset(0);
 			{
 				for (int i = 0; i < AI.nbCops; i++)
 				{
 					// The +pi turns the guard mesh to face along its walking direction. The small
 					// offsets move the mesh relative to the patrol point.
-					FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationY((float) ((AI.Cops[ i].pos.angle) + 3.141592653589793)) * Microsoft.DirectX.Matrix.Translation((float) ((AI.Cops[ i].pos.x) + 0.4), (float) ((AI.Cops[ i].pos.y) + 0.8), (float) ((AI.Cops[ i].pos.z) + 0.5));
+					FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationY((float) ((AI.Cops[ i].pos.angle) + System.Math.PI)) * Microsoft.DirectX.Matrix.Translation((float) ((AI.Cops[ i].pos.x) + 0.4), (float) ((AI.Cops[ i].pos.y) + 0.8), (float) ((AI.Cops[ i].pos.z) + 0.5));
 					FDevice.SetTexture(0, AI.meshtextures[ 0]);
-					((Microsoft.DirectX.Direct3D.BaseMesh) (AI.mesh)).DrawSubset(0);
+					AI.mesh.DrawSubset(0);
 				}
 			}
 			{
 				for (int i = 0; i < 20; i++)
 				{
-					FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX((float) 1.5707964f) * Microsoft.DirectX.Matrix.Scaling((float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale)) * Microsoft.DirectX.Matrix.Translation((float) (Decor.spheres[ i].pos.x), (float) (Decor.spheres[ i].pos.y), (float) (Decor.spheres[ i].pos.z));
+					FDevice.Transform.World = Microsoft.DirectX.Matrix.RotationX(1.5707964f) * Microsoft.DirectX.Matrix.Scaling((float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale), (float) (Decor.spheres[ i].scale)) * Microsoft.DirectX.Matrix.Translation((float) (Decor.spheres[ i].pos.x), (float) (Decor.spheres[ i].pos.y), (float) (Decor.spheres[ i].pos.z));
 					FDevice.SetTexture(0, Decor.meshtextures[ 0]);
-					((Microsoft.DirectX.Direct3D.BaseMesh) (Decor.mesh)).DrawSubset(0);
+					Decor.mesh.DrawSubset(0);
 				}
 			}
 			// The level geometry in both vertex buffers is already in world coordinates, so the
@@ -254,11 +254,11 @@ namespace AI
 					}
 					if ((Cops[ i].pos.z) >= ((Cops[ i].pos_central.z) + (1.0)) && (Cops[ i].pos.x) > ((Cops[ i].pos_central.x) - (1.0)) && (Cops[ i].pos.x) < ((Cops[ i].pos_central.x) + (1.0)))
 						Cops[ i].pos.x = Cops[ i].pos.x + 0.05;
-					if ((Cops[ i].pos.x) >= ((Cops[ i].pos_central.x) + (1.0)) && (Cops[ i].pos.z) >= ((Cops[ i].pos_central.z) + (1.0)) && (Cops[ i].pos.angle) < 3.141592653589793)
+					if ((Cops[ i].pos.x) >= ((Cops[ i].pos_central.x) + (1.0)) && (Cops[ i].pos.z) >= ((Cops[ i].pos_central.z) + (1.0)) && (Cops[ i].pos.angle) < System.Math.PI)
 						Cops[ i].pos.angle = Cops[ i].pos.angle + 0.05;
-					if ((Cops[ i].pos.x) >= ((Cops[ i].pos_central.x) + (1.0)) && (Cops[ i].pos.z) >= ((Cops[ i].pos_central.z) + (1.0)) && (Cops[ i].pos.angle) >= 3.141592653589793)
+					if ((Cops[ i].pos.x) >= ((Cops[ i].pos_central.x) + (1.0)) && (Cops[ i].pos.z) >= ((Cops[ i].pos_central.z) + (1.0)) && (Cops[ i].pos.angle) >= System.Math.PI)
 					{
-						Cops[ i].pos.angle = 3.141592653589793;
+						Cops[ i].pos.angle = System.Math.PI;
 						Cops[ i].pos.z = Cops[ i].pos.z - 0.05;
 					}
 					if ((Cops[ i].pos.x) >= ((Cops[ i].pos_central.x) + (1.0)) && (Cops[ i].pos.z) > ((Cops[ i].pos_central.z) - (1.0)) && (Cops[ i].pos.z) < ((Cops[ i].pos_central.z) + (1.0)))
@@ -409,16 +409,16 @@ namespace Decor
 					// x is drawn from [-20, TailleX+19]. If it falls strictly inside the level's x
 					// range, z is pushed outside a band around TailleZ/2 so the sphere clears the
 					// play area. Otherwise z is drawn from [-20, TailleZ+19].
-					spheres[ i].pos.x = (int) (Borland.Delphi.Units.System.Random(TailleX + 40)) - 20;
+					spheres[ i].pos.x = Borland.Delphi.Units.System.Random(TailleX + 40) - 20;
 					if ((spheres[ i].pos.x) < TailleX && (spheres[ i].pos.x) > 0)
-						spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
+						spheres[ i].pos.z = ((Borland.Delphi.Units.System.Random(2) - 0.5) * 2 * (Borland.Delphi.Units.System.Random(20) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
 					else
-						spheres[ i].pos.z = (int) (Borland.Delphi.Units.System.Random(TailleZ + 40)) - 20;
+						spheres[ i].pos.z = Borland.Delphi.Units.System.Random(TailleZ + 40) - 20;
 					// Spheres start between y=-40 and y=9, below or inside the view, and rise from
 					// there.
-					spheres[ i].pos.y = (int) (Borland.Delphi.Units.System.Random(50)) - 40;
+					spheres[ i].pos.y = Borland.Delphi.Units.System.Random(50) - 40;
 					// Scale is 1, 1/2, ... 1/6 at start. Respawns use only 1 to 1/4.
-					spheres[ i].scale = 1.0 / ((int) (Borland.Delphi.Units.System.Random(6)) + 1);
+					spheres[ i].scale = 1.0 / (Borland.Delphi.Units.System.Random(6) + 1);
 				}
 			}
 			mesh = Microsoft.DirectX.Direct3D.Mesh.FromFile("texture/mesh/sphere.x", Microsoft.DirectX.Direct3D.MeshFlags.Managed, device, out materialarray);
@@ -449,13 +449,13 @@ namespace Decor
 					// destroyed, so exactly 20 spheres always exist.
 					if ((spheres[ i].pos.y) > 10)
 					{
-						spheres[ i].pos.x = (int) (Borland.Delphi.Units.System.Random(TailleX + 40)) - 20;
+						spheres[ i].pos.x = Borland.Delphi.Units.System.Random(TailleX + 40) - 20;
 						if ((spheres[ i].pos.x) < TailleX && (spheres[ i].pos.x) > 0)
-							spheres[ i].pos.z = (((int) (Borland.Delphi.Units.System.Random(2)) - 0.5) * 2 * ((int) (Borland.Delphi.Units.System.Random(20)) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
+							spheres[ i].pos.z = ((Borland.Delphi.Units.System.Random(2) - 0.5) * 2 * (Borland.Delphi.Units.System.Random(20) + 6 + (double) (TailleZ) / 2)) + (double) (TailleZ) / 2;
 						else
-							spheres[ i].pos.z = (int) (Borland.Delphi.Units.System.Random(TailleZ + 40)) - 20;
+							spheres[ i].pos.z = Borland.Delphi.Units.System.Random(TailleZ + 40) - 20;
 						spheres[ i].pos.y = -40;
-						spheres[ i].scale = 1.0 / ((int) (Borland.Delphi.Units.System.Random(4)) + 1);
+						spheres[ i].scale = 1.0 / (Borland.Delphi.Units.System.Random(4) + 1);
 					}
 				}
 			}

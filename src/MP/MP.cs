@@ -107,40 +107,40 @@ namespace MP
 			// Box rayon = 0.2
 			vecteur = (string[])(vecteur.Clone());
 			if(vecteur[(int)Math.Round(pos.z + 0.5D)][(int)Math.Round(1.0D + pos.x + 0.2D) - 1] == '2' || vecteur[(int)Math.Round(pos.z + 0.5D)][(int)Math.Round(1.0D + pos.x - 0.2D) - 1] == '2'){
-				zone.u = (char)'2';
+				zone.u = '2';
 			}
 			else if(vecteur[(int)Math.Round(pos.z + 0.5D)][(int)Math.Round(1.0D + pos.x + 0.2D) - 1] == '1' || vecteur[(int)Math.Round(pos.z + 0.5D)][(int)Math.Round(1.0D + pos.x - 0.2D) - 1] == '1'){
-				zone.u = (char)'1';
+				zone.u = '1';
 			}
 			else {
-				zone.u = (char)'0';
+				zone.u = '0';
 			}
 			if(vecteur[(int)Math.Round(pos.z - 0.5D)][(int)Math.Round(1.0D + pos.x + 0.2D) - 1] == '2' || vecteur[(int)Math.Round(pos.z - 0.5D)][(int)Math.Round(1.0D + pos.x - 0.2D) - 1] == '2'){
-				zone.d = (char)'2';
+				zone.d = '2';
 			}
 			else if(vecteur[(int)Math.Round(pos.z - 0.5D)][(int)Math.Round(1.0D + pos.x + 0.2D) - 1] == '1' || vecteur[(int)Math.Round(pos.z - 0.5D)][(int)Math.Round(1.0D + pos.x - 0.2D) - 1] == '1'){
-				zone.d = (char)'1';
+				zone.d = '1';
 			}
 			else {
-				zone.d = (char)'0';
+				zone.d = '0';
 			}
 			if(vecteur[(int)Math.Round(pos.z - 0.2D)][(int)Math.Round(1.0D + pos.x + 0.5D) - 1] == '2' || vecteur[(int)Math.Round(pos.z + 0.2D)][(int)Math.Round(1.0D + pos.x + 0.5D) - 1] == '2'){
-				zone.r = (char)'2';
+				zone.r = '2';
 			}
 			else if(vecteur[(int)Math.Round(pos.z - 0.2D)][(int)Math.Round(1.0D + pos.x + 0.5D) - 1] == '1' || vecteur[(int)Math.Round(pos.z + 0.2D)][(int)Math.Round(1.0D + pos.x + 0.5D) - 1] == '1'){
-				zone.r = (char)'1';
+				zone.r = '1';
 			}
 			else {
-				zone.r = (char)'0';
+				zone.r = '0';
 			}
 			if(vecteur[(int)Math.Round(pos.z - 0.2D)][(int)Math.Round(1.0D + pos.x - 0.5D) - 1] == '2' || vecteur[(int)Math.Round(pos.z + 0.2D)][(int)Math.Round(1.0D + pos.x - 0.5D) - 1] == '2'){
-				zone.l = (char)'2';
+				zone.l = '2';
 			}
 			else if(vecteur[(int)Math.Round(pos.z - 0.2D)][(int)Math.Round(1.0D + pos.x - 0.5D) - 1] == '1' || vecteur[(int)Math.Round(pos.z + 0.2D)][(int)Math.Round(1.0D + pos.x - 0.5D) - 1] == '1'){
-				zone.l = (char)'1';
+				zone.l = '1';
 			}
 			else {
-				zone.l = (char)'0';
+				zone.l = '0';
 			}
 		}
 		
@@ -151,23 +151,23 @@ namespace MP
 		/// </summary>
 		public void contact(ref perso.TPos pos, double stockx, double stockz, TZone surface)
 		{
-			if(surface.u == (char)'2' && pos.angle > 3.141592653589793D){
+			if(surface.u == '2' && pos.angle > Math.PI){
 				pos.z = stockz;
 			}
-			if(surface.d == (char)'2' && pos.angle < 3.141592653589793D){
+			if(surface.d == '2' && pos.angle < Math.PI){
 				pos.z = stockz;
 			}
-			if(surface.r == (char)'2' && pos.angle > 1.5707963267948966D && pos.angle < 4.71238898038469D){
+			if(surface.r == '2' && pos.angle > 1.5707963267948966D && pos.angle < 4.71238898038469D){
 				pos.x = stockx;
 			}
-			if(surface.l == (char)'2'){
+			if(surface.l == '2'){
 				if(pos.angle < 1.5707963267948966D || pos.angle > 4.71238898038469D){
 					pos.x = stockx;
 				}
 			}
 			// With no '1' cell on any side and not jumping, the player is held in place and drops
 			// 0.2, which starts the fall.
-			if(surface.l != (char)'1' && surface.r != '1' && surface.u != '1' && surface.d != '1' && !(pos.saut)){
+			if(surface.l != '1' && surface.r != '1' && surface.u != '1' && surface.d != '1' && !(pos.saut)){
 				pos.x = stockx;
 				pos.z = stockz;
 				pos.y = pos.y - 0.2D;
