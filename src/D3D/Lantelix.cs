@@ -227,7 +227,7 @@ namespace AI
 			loaded.Dispose();
 			mesh.ComputeNormals();
 			Microsoft.DirectX.Direct3D.VertexBuffer vb = mesh.VertexBuffer;
-			Microsoft.DirectX.GraphicsStream data = vb.Lock(0, 0, 0);
+			vb.Lock(0, 0, 0);
 			vb.Unlock();
 		}
 		
@@ -433,7 +433,7 @@ namespace Decor
 			loaded.Dispose();
 			mesh.ComputeNormals();
 			Microsoft.DirectX.Direct3D.VertexBuffer vb = mesh.VertexBuffer;
-			Microsoft.DirectX.GraphicsStream data = vb.Lock(0, 0, 0);
+			vb.Lock(0, 0, 0);
 			vb.Unlock();
 		}
 		

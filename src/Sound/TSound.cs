@@ -176,17 +176,17 @@ namespace Sound
 		{
 			FNumberSound = FNumberSound + 1;
 			SecondaryBuffer[] temp = FSecondaryBuffer;
-			int count_0 = FNumberSound;
-			int len = (count_0 > 0 ? count_0 : 0);
+			int count = FNumberSound;
+			int len = (count > 0 ? count : 0);
 			FSecondaryBuffer = new SecondaryBuffer[len];
 			SecondaryBuffer[] dest = FSecondaryBuffer;
-			if(count_0 > 0 && temp != null){
-				int count__1 = temp.Length;
-				if(count__1 > count_0){
-					count__1 = count_0;
+			if(count > 0 && temp != null){
+				int copied = temp.Length;
+				if(copied > count){
+					copied = count;
 				}
-				if(count__1 > 0){
-					System.Array.Copy(temp, dest, count__1);
+				if(copied > 0){
+					System.Array.Copy(temp, dest, copied);
 				}
 			}
 			FSecondaryBuffer[FNumberSound - 1] = new SecondaryBuffer(FSound, FBufferDescription, FDevice);

@@ -47,7 +47,7 @@ namespace perso
             Microsoft.DirectX.Direct3D.VertexBuffer vb = this.mesh.VertexBuffer;
             // The lock is released straight away without any vertex access, so this step leaves
             // the mesh unchanged.
-            Microsoft.DirectX.GraphicsStream stm = vb.Lock(0, 0, Microsoft.DirectX.Direct3D.LockFlags.None);
+            vb.Lock(0, 0, Microsoft.DirectX.Direct3D.LockFlags.None);
             vb.Unlock();
         }
         
